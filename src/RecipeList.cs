@@ -1,0 +1,7 @@
+using UnityEngine;
+
+[CreateAssetMenu(menuName = "Recipes")]
+public class RecipeList : ScriptableObject
+{
+    public Recipe[] recipes;
+}

@@ -1,0 +1,6 @@
+public enum TypeOfInteraction{
+    CLICK,
+    USE,
+    EQUIP,
+    REMOVE
+}

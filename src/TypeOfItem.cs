@@ -1,0 +1,5 @@
+public enum TypeOfItem{
+    POTIONS,
+    INGREDIENT,
+    TREASURE
+}
