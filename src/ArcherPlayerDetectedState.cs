@@ -42,7 +42,7 @@ public class ArcherPlayerDetectedState : PlayerDetectedState
             stateMachine.ChangeState(archer.ArcherRangeAttackState);
         }
 
-        else if (isPlayerMaxRange)
+        else if (!isPlayerMaxRange)
         {
             stateMachine.ChangeState(archer.ArcherLookForPlayerState);
         }

@@ -267,6 +267,7 @@ public class Inventor : Singleton<Inventor>
             return;
 
         bool correctlyUse = inventoryItemsArray[index].UseItem();
+        inventoryItemsArray[index].UseItem2();
 
         if (correctlyUse)
             DeleteItem(index);

@@ -82,7 +82,7 @@ public class PlayerCombatController2 : MonoBehaviour {
     public void CheckAttackHitBox() {
         Collider2D[] detectedObjects = Physics2D.OverlapCircleAll(attackHitBox.position, attackRadius, whatIsDamageable);
 
-        attackDetails.damageAmount = Singleton<PlayerAbility>.Instance.DamageAbility;
+        attackDetails.damageAmount = Singleton<PlayerAbility>.Instance.DamageAbility + attackDamageAmount;
         attackDetails.position = transform.position;
         attackDetails.stunDamageAmount = stunDamageAmount;
 
@@ -94,7 +94,7 @@ public class PlayerCombatController2 : MonoBehaviour {
     public void CheckDashAttackHitBox() {
         Collider2D[] detectedObjects = Physics2D.OverlapCircleAll(dashAttackHitBox.position, attackRadius, whatIsDamageable);
 
-        attackDetails.damageAmount = Singleton<PlayerAbility>.Instance.DamageAbility;
+        attackDetails.damageAmount = Singleton<PlayerAbility>.Instance.DamageAbility + attackDamageAmount;
         attackDetails.position = transform.position;
         attackDetails.stunDamageAmount = stunDamageAmount;
 

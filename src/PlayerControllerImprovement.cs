@@ -274,7 +274,6 @@ public class PlayerControllerImprovement : Singleton<PlayerControllerImprovement
         else
         {
             canNormalJump = true;
-            canDash = true;
         }
     }
 

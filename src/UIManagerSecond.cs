@@ -105,7 +105,7 @@ public class UIManagerSecond : Singleton<UIManagerSecond>
 
     public void OpenPauseMenu(){
         PlayerControllerImprovement.Instance.enabled = false;
-        PlayerCombatController.Instance.enabled = false;
+        Singleton<PlayerCombatController2>.Instance.enabled = false;
         pauseMenu.SetActive(true);
         Time.timeScale = 0f;
         gameIsPaused = true;
@@ -113,7 +113,7 @@ public class UIManagerSecond : Singleton<UIManagerSecond>
 
     public void ResumeGame(){
         PlayerControllerImprovement.Instance.enabled = true;
-        PlayerCombatController.Instance.enabled = true;
+        Singleton<PlayerCombatController2>.Instance.enabled = true;
         pauseMenu.SetActive(false);
         Time.timeScale = 1f;
         gameIsPaused = false;
@@ -185,13 +185,13 @@ public class UIManagerSecond : Singleton<UIManagerSecond>
         {
             Time.timeScale = 0;
             PlayerControllerImprovement.Instance.enabled = false;
-            PlayerCombatController.Instance.enabled = false;
+            Singleton<PlayerCombatController2>.Instance.enabled = false;
         }
         else
         {
             Time.timeScale = 1;
             PlayerControllerImprovement.Instance.enabled = true;
-            PlayerCombatController.Instance.enabled = true;
+            Singleton<PlayerCombatController2>.Instance.enabled = true;
         }
     }
     #endregion
@@ -204,13 +204,13 @@ public class UIManagerSecond : Singleton<UIManagerSecond>
         {
             Time.timeScale = 0;
             PlayerControllerImprovement.Instance.enabled = false;
-            PlayerCombatController.Instance.enabled = false;
+            Singleton<PlayerCombatController2>.Instance.enabled = false;
         }
         else
         {
             Time.timeScale = 1;
             PlayerControllerImprovement.Instance.enabled = true;
-            PlayerCombatController.Instance.enabled = true;
+            Singleton<PlayerCombatController2>.Instance.enabled = true;
         }
     }
     #endregion

@@ -7,7 +7,6 @@
  * search.
  */
 using UnityEngine;
-using Cinemachine;
 public class Wizard : Entity
 {
 

@@ -1,5 +1,0 @@
-public enum TypeOfItem{
-    POTIONS,
-    INGREDIENT,
-    TREASURE
-}
