@@ -1,7 +1,7 @@
 /*
  * Lets a UI element be dragged with the mouse and publishes it in the static item field so that a
  * Slots drop target can take it. When the drag ends, the element goes back to its start position
- * whenever it still has a parent.
+ * unless a slot took it.
  */
 using UnityEngine;
 using UnityEngine.EventSystems;
@@ -37,7 +37,7 @@ public class DragHandler : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndD
         item = null;
         GetComponent<CanvasGroup>().blocksRaycasts = true;
 
-        if(transform.parent != null)
+        if(transform.parent == startParent)
         {
            transform.position = startPosition;
         }

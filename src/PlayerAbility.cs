@@ -157,14 +157,15 @@ public class PlayerAbility : Singleton<PlayerAbility> {
         if(currentExperience > xpToNextLevel[playerLevel]) {
             currentExperience -= xpToNextLevel[playerLevel];
 
-            UpdateXPBar();
-
             playerLevel++;
+
+            UpdateXPBar();
 
             if(playerLevel % 2 == 0) {
 
                 if (CanImproveSpeed) {
                     SpeedAbility += amountSpeedAbility;
+                    SpeedTemp = SpeedAbility;
 
                     
                 }
