@@ -81,6 +81,9 @@ public static class Commands
             sb.Append($"  {name}: {Vec(alive.position)} health {e.GetComponent<Entity>().CurrentHealth} [{playing}]\n");
         }
         if (objects.TryGetValue("Key", out GameObject key) && key) sb.Append($"  key: {Vec(key.transform.position)}\n");
+        if (objects.ContainsKey("Background1"))
+            sb.Append("  backgrounds: ").Append(string.Join(", ", new[] { "Background1", "Background2" }.Select(b => b + " " + objects[b].transform.position.x.ToString("0.00", CultureInfo.InvariantCulture)))).Append('\n');
+        if (objects.TryGetValue("Box", out GameObject box) && box) sb.Append($"  box: {Vec(box.transform.position)}\n");
         Projectile arrow = UnityEngine.Object.FindObjectOfType<Projectile>();
         if (arrow) sb.Append($"  arrow: {Vec(arrow.transform.position)}\n");
         if (objects.TryGetValue("Inventory", out GameObject inventory) && inventory)

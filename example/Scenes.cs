@@ -256,6 +256,7 @@ public static class Scenes
         // The player.
         GameObject p = Root("Player", 0, 0.5f, PlayerLayer);
         p.tag = "Player";
+        cam.transform.SetParent(p.transform); // the camera follows the player, keeping its offset
         p.AddComponent<Rigidbody2D>().gravityScale = 8;
         BoxCollider2D playerCollider = Box(p, 1, 1);
         Animator animator = p.AddComponent<Animator>();

@@ -490,10 +490,12 @@ public class PlayerControllerImprovement : Singleton<PlayerControllerImprovement
         {
             box.GetComponent<FixedJoint2D>().enabled = true;
             box.GetComponent<FixedJoint2D>().connectedBody = GetComponent<Rigidbody2D>();
+            box.GetComponent<BoxController>().isBeingPush = true;
         }
         else if (Input.GetKeyUp(KeyCode.E))
         {
             box.GetComponent<FixedJoint2D>().enabled = false;
+            box.GetComponent<BoxController>().isBeingPush = false;
         }
 
     }

@@ -96,7 +96,7 @@ public class PlayerLife : Singleton<PlayerLife>
         collider2D.enabled = true;
         Kill = false;
         Health = currentHealth;
-        UpdateLifeBar(Health, currentHealth);
+        UpdateLifeBar(Health, maxHealth);
     }
 
     public void Die()

@@ -15,7 +15,7 @@ namespace UnityEngine
         internal static readonly List<(Object obj, double at)> pendingDestroy = new List<(Object, double)>();
         internal static readonly List<Invocation> invokes = new List<Invocation>();
         internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
-        internal static readonly List<(Animator animator, string message, double at)> animationEvents = new List<(Animator, string, double)>();
+        internal static readonly List<(Animator animator, string parameter, string message, double at)> animationEvents = new List<(Animator, string, string, double)>();
         internal static readonly List<(string name, Action build)> scenes = new List<(string, Action)>();
         internal static double time;
         internal static float timeScale = 1f;

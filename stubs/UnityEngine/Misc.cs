@@ -93,13 +93,14 @@ namespace UnityEngine
         void Fire(string parameter)
         {
             foreach (var e in events)
-                if (e.parameter == parameter) Engine.animationEvents.Add((this, e.message, Engine.time + e.delay));
+                if (e.parameter == parameter) Engine.animationEvents.Add((this, parameter, e.message, Engine.time + e.delay));
         }
         public void SetBool(string name, bool value)
         {
             bool was = GetBool(name);
             bools[name] = value;
             if (value && !was) Fire(name);
+            if (!value && was) Engine.animationEvents.RemoveAll(e => e.animator == this && e.parameter == name); // the animation ended before its event
         }
         public bool GetBool(string name) => bools.TryGetValue(name, out bool v) ? v : triggers.Contains(name);
         public void SetFloat(string name, float value) => floats[name] = value;

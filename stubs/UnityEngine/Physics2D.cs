@@ -54,7 +54,12 @@ namespace UnityEngine
         public void MovePosition(Vector2 position) => moveTo = position;
     }
 
-    public class FixedJoint2D : Behaviour { public Rigidbody2D connectedBody; }
+    public class FixedJoint2D : Behaviour
+    {
+        public Rigidbody2D connectedBody;
+        internal Rigidbody2D joinedTo; // the body whose offset is held, taken at the first step after the joint came on
+        internal Vector2 offset;
+    }
     public class PlatformEffector2D : Behaviour { }
 
     public class Collision2D
@@ -151,6 +156,11 @@ namespace UnityEngine
         internal static void Step(float dt)
         {
             List<Collider2D> all = Colliders();
+            // A fixed joint keeps its body at the offset it had from the connected body when it came on.
+            List<FixedJoint2D> joints = Engine.objects.Select(go => go.GetComponent<FixedJoint2D>()).Where(j => j).ToList();
+            foreach (FixedJoint2D j in joints)
+                if (!j.enabled || !j.connectedBody || !j.gameObject.activeInHierarchy) j.joinedTo = null;
+                else if (j.joinedTo != j.connectedBody) { j.joinedTo = j.connectedBody; j.offset = j.GetComponent<Rigidbody2D>().position - j.connectedBody.position; }
             foreach (GameObject go in Engine.objects.ToArray())
             {
                 Rigidbody2D body = go.GetComponent<Rigidbody2D>();
@@ -180,18 +190,22 @@ namespace UnityEngine
                             Vector2 v = body.velocity;
                             if (alongX)
                             {
-                                float dir = cb.min.x + cb.max.x < sb.min.x + sb.max.x ? -1f : 1f;
+                                var pb = px > Skin ? cb : previous[c]; // clear before the move: back to the side it came from
+                                float dir = pb.min.x + pb.max.x < sb.min.x + sb.max.x ? -1f : 1f;
                                 body.position += new Vector2(dir * ox, 0f);
                                 if (v.x * dir < 0f) body.velocity = new Vector2(0f, v.y);
                             }
                             else
                             {
-                                float dir = cb.min.y + cb.max.y < sb.min.y + sb.max.y ? -1f : 1f;
+                                var pb = py > Skin ? cb : previous[c];
+                                float dir = pb.min.y + pb.max.y < sb.min.y + sb.max.y ? -1f : 1f;
                                 body.position += new Vector2(0f, dir * oy);
                                 if (v.y * dir < 0f) body.velocity = new Vector2(v.x, 0f);
                             }
                         }
             }
+
+            foreach (FixedJoint2D j in joints) if (j.joinedTo) j.GetComponent<Rigidbody2D>().position = j.joinedTo.position + j.offset;
 
             HashSet<(Collider2D, Collider2D)> now = new HashSet<(Collider2D, Collider2D)>();
             for (int i = 0; i < all.Count; i++)

@@ -108,6 +108,16 @@ public class EnemyTests : Play
         Assert.True(Is("Archer", "rangeAttack"));
     }
 
+    [Fact]
+    public void E3_AHitCuttingTheSwingShootsBackOnce()
+    {
+        Place("Player", Alive("Archer").position.x + 2.2f, 0.5f);
+        Run("A");
+        Until(() => Is("Archer", "attack"), 5);
+        Run("H", "wait 40");
+        Assert.Equal("45/80", Life);
+    }
+
     static GameObject Shoot(float x, float turn)
     {
         var data = Get<Data_RangeAttackState>(C<Archer>("Archer"), "data_RangeAttackState");

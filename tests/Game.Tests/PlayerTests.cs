@@ -140,14 +140,17 @@ public class PlayerTests : Play
         Run("E 3");
         Assert.False(joint.enabled);
         Place("Player", 25.9f, 0.5f);
-        Run("E 3");
+        Run("D+E 10");
         Assert.True(joint.enabled);
         Assert.Same(Rb, joint.connectedBody);
         Run("wait 1");
         Assert.False(joint.enabled);
-        Place("Box", 27.4f, 0.5f);
+        Run("A 10");
+        float x = O("Box").transform.position.x;
+        Assert.InRange(x, 30.2f, 31);
+        Place("Box", x + 0.4f, 0.5f);
         Run("wait 1");
-        Assert.Equal(27, O("Box").transform.position.x);
+        Assert.Equal(x, O("Box").transform.position.x);
     }
 
     [Fact]
@@ -290,7 +293,9 @@ public class PlayerTests : Play
         Assert.Equal(110, Life.MaxHealth);
         C<BoxCollider2D>("Player").enabled = false;
         Life.RestorePlayer();
+        Run("wait 1");
         Assert.True(C<BoxCollider2D>("Player").enabled);
+        Assert.Equal("80/110", Hud("Life"));
     }
 
     [Theory]

@@ -84,6 +84,13 @@ public class WorldTests : Play
         Assert.InRange(C<Rigidbody2D>("Player").velocity.y, 50, 55);
         Run("wait 20");
         Assert.True(Y("Player") > 15);
+        float low = Y("Player");
+        for (int i = 0; i < 100; i++)
+        {
+            Run("wait 1");
+            low = Mathf.Min(low, Y("Player"));
+        }
+        Assert.Equal(0.5f, low, 0.01f);
     }
 
     [Fact]
@@ -117,14 +124,12 @@ public class WorldTests : Play
     [Fact]
     public void W7_ParallaxFollowsCameraByDepth()
     {
-        Transform cam = O("Main Camera").transform;
-        for (int i = 1; i <= 10; i++)
-        {
-            cam.position = new Vector3(i, 5, -10);
-            Run("wait 1");
-        }
-        Assert.Equal(0.4f, X("Background1"), 0.01f);
-        Assert.Equal(0.8f, X("Background2"), 0.01f);
+        Run("D 40", "wait 2");
+        float near = X("Background1");
+        Assert.InRange(near, 0.6f, 0.7f);
+        Assert.Equal(2 * near, X("Background2"), 0.01f);
+        Run("wait 20");
+        Assert.Equal(near, X("Background1"));
     }
 
     [Fact]
