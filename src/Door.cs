@@ -31,7 +31,9 @@ public class Door : MonoBehaviour
     }
 
     private void OnTriggerExit2D(Collider2D collision) {
-        canTeleport = false;
-        Singleton<Teleportation>.Instance.InPortalRange = false;
+        if (collision.CompareTag("Player")) {
+            canTeleport = false;
+            Singleton<Teleportation>.Instance.InPortalRange = false;
+        }
     }
 }

@@ -25,7 +25,10 @@ public class EnterCrafter : MonoBehaviour
 
     private void OnTriggerExit2D(Collider2D collision)
     {
-        isInRange = false;
-        UIManagerSecond.Instance.CloseCraftingPanel();
+        if(collision.CompareTag("Player"))
+        {
+            isInRange = false;
+            UIManagerSecond.Instance.CloseCraftingPanel();
+        }
     }
 }

@@ -27,6 +27,9 @@ public class EnterMarketer : MonoBehaviour
 
     private void OnTriggerExit2D(Collider2D collision)
     {
-        isInRange = false;
+        if(collision.CompareTag("Player"))
+        {
+            isInRange = false;
+        }
     }
 }

@@ -229,7 +229,7 @@ public class Entity : MonoBehaviour
         {
             for (int i = 0; i < lootItemList.Length; i++)
             {
-                Instantiate(lootItemList[newRdm], (Vector2)AliveGO.transform.position - Vector2.zero, Quaternion.identity);
+                Instantiate(lootItemList[i], (Vector2)AliveGO.transform.position - Vector2.zero, Quaternion.identity);
             }
         }
 

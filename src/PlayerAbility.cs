@@ -135,7 +135,7 @@ public class PlayerAbility : Singleton<PlayerAbility> {
     }
 
     private void Start() {
-        xpToNextLevel = new int [maxPlayerLevel];
+        xpToNextLevel = new int [maxPlayerLevel + 1];
         xpToNextLevel[1] = baseXP;
 
         for (int i = 2; i < xpToNextLevel.Length; i++ ) {
@@ -154,7 +154,7 @@ public class PlayerAbility : Singleton<PlayerAbility> {
 
         UpdateXPBar();
 
-        if(currentExperience > xpToNextLevel[playerLevel]) {
+        while(playerLevel < maxPlayerLevel && currentExperience > xpToNextLevel[playerLevel]) {
             currentExperience -= xpToNextLevel[playerLevel];
 
             playerLevel++;
@@ -185,7 +185,7 @@ public class PlayerAbility : Singleton<PlayerAbility> {
 
     public void AddSpeed(float amount) {
         if (CanImproveSpeed) {
-            SpeedAbility += amount;
+            SpeedAbility = Mathf.Min(SpeedAbility + amount, maxSpeedAbility);
             SpeedTemp = SpeedAbility;
         }
     }

@@ -53,7 +53,7 @@ public class PlayerCombatController2 : MonoBehaviour {
         if (Input.GetKeyDown(KeyCode.H) && Mathf.Abs(Singleton<PlayerControllerImprovement>.Instance.RB.velocity.x) >= 0.01) {
             if (Time.time > attackTimer) {
                 attackTimer = Time.time + attackWaitTime;
-                canDashAttack = true;
+                canDashAttack = Singleton<PlayerControllerImprovement>.Instance.IsGrounded;
             }
             Singleton<PlayerMana>.Instance.UseMana(10);
         }

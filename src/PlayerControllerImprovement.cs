@@ -93,7 +93,7 @@ public class PlayerControllerImprovement : Singleton<PlayerControllerImprovement
     private bool isFacingRight = true;
     private bool knockBack;
     private bool isDashing;
-    public bool SpeedCanBeImprove { get { return normalSpeed < maxSpeed; } }
+    public bool SpeedCanBeImprove { get { return Singleton<PlayerAbility>.Instance.SpeedAbility < maxSpeed; } }
     private bool isJumping;
 
     private bool hasWallJump;
@@ -510,7 +510,10 @@ public class PlayerControllerImprovement : Singleton<PlayerControllerImprovement
 
     private void OnCollisionExit2D(Collision2D collision)
     {
-        transform.parent = null;
+        if (collision.transform == transform.parent)
+        {
+            transform.parent = null;
+        }
     }
 
     private void OnDrawGizmos()

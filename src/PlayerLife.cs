@@ -95,7 +95,7 @@ public class PlayerLife : Singleton<PlayerLife>
     {
         collider2D.enabled = true;
         Kill = false;
-        Health = currentHealth;
+        Health = maxHealth;
         UpdateLifeBar(Health, maxHealth);
     }
 

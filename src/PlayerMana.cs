@@ -53,7 +53,7 @@ public class PlayerMana : Singleton<PlayerMana>
     {
         if (CanBeRestoreMana)
         {
-            CurrentMana += amount;
+            CurrentMana = Mathf.Min(CurrentMana + amount, maxMana);
         }
         UpdateManaBar();
     }
@@ -88,7 +88,7 @@ public class PlayerMana : Singleton<PlayerMana>
         {
             if (CurrentMana < maxMana)
             {
-                CurrentMana += regenPerSecond;
+                CurrentMana = Mathf.Min(CurrentMana + regenPerSecond, maxMana);
                 UpdateManaBar();
             }
 
@@ -97,7 +97,7 @@ public class PlayerMana : Singleton<PlayerMana>
 
     public void RestoreMana()
     {
-        CurrentMana = currentMana;
+        CurrentMana = maxMana;
         UpdateManaBar();
     }
 

@@ -187,7 +187,7 @@ public class UIManagerSecond : Singleton<UIManagerSecond>
             PlayerControllerImprovement.Instance.enabled = false;
             Singleton<PlayerCombatController2>.Instance.enabled = false;
         }
-        else
+        else if (!gameIsPaused)
         {
             Time.timeScale = 1;
             PlayerControllerImprovement.Instance.enabled = true;
@@ -206,7 +206,7 @@ public class UIManagerSecond : Singleton<UIManagerSecond>
             PlayerControllerImprovement.Instance.enabled = false;
             Singleton<PlayerCombatController2>.Instance.enabled = false;
         }
-        else
+        else if (!gameIsPaused)
         {
             Time.timeScale = 1;
             PlayerControllerImprovement.Instance.enabled = true;

@@ -33,17 +33,16 @@ public class WizardChargeState : ChargeState
     {
         base.LogicUpdate();
 
-        // These are separate ifs, not an else chain, so one update can call ChangeState more than
-        // once, in this order.
+        // First match wins, so a player in close range is attacked even at a wall or when the charge ends.
         if(perfomeCloseRangeAction)
         {
             stateMachine.ChangeState(wizard.WizardMeleeAttackState);
         }
-        if (isDetectingWall || !isDetectingLedge)
+        else if (isDetectingWall || !isDetectingLedge)
         {
             stateMachine.ChangeState(wizard.WizardLookForPlayerState);
         }
-        if(isChargeTimeOver)
+        else if(isChargeTimeOver)
         {
             if(isPlayerMinRange)
             {

@@ -63,9 +63,11 @@ public class EnemyTests : Play
         Until(() => !Is("Insect", "isStun"));
         Assert.True(Is("Insect", "playerDetected") || Is("Insect", "lookForPlayer"));
         Vector3 at = Alive("Insect").position;
+        insect.lootItemList = new[] { insect.lootItemList[0], C<Wizard>("Wizard").lootItemList[0] };
         Hit("Insect");
         Assert.Contains("Insect: dead", Commands.Render());
         Assert.Equal("150", O("HUD").transform.Find("Coins").GetComponent<TextMeshProUGUI>().text);
+        Assert.Equal(1, Inventor.Instance.GetQuantityItems("POTION_XP"));
         Assert.Matches(@"^1\d\d/1000$", O("HUD").transform.Find("XP").GetComponent<TextMeshProUGUI>().text);
     }
 

@@ -240,6 +240,10 @@ public class PlayerTests : Play
         Run("D 3", "H", "wait 6");
         Assert.True(C<Animator>("Player").GetBool("dashAttack"));
         Assert.Equal(1, C<Insect>("Insect").CurrentHealth);
+        C<Animator>("Player").ResetTrigger("dashAttack");
+        Place("Player", 0, 0.5f);
+        Run("D+Space", "D 3", "D+H", "D 30");
+        Assert.False(C<Animator>("Player").GetBool("dashAttack"));
     }
 
     [Fact]
@@ -295,7 +299,7 @@ public class PlayerTests : Play
         Life.RestorePlayer();
         Run("wait 1");
         Assert.True(C<BoxCollider2D>("Player").enabled);
-        Assert.Equal("80/110", Hud("Life"));
+        Assert.Equal("110/110", Hud("Life"));
     }
 
     [Theory]
@@ -338,8 +342,11 @@ public class PlayerTests : Play
         Life.Health = 50;
         Run("wait 50");
         Assert.Equal(52, Mana.CurrentMana);
-        Mana.CurrentMana = 80;
+        Mana.CurrentMana = 75;
         Mana.AddMana(10);
+        Assert.Equal(80, Mana.CurrentMana);
+        Mana.UseMana(30);
+        Mana.RestoreMana();
         Assert.Equal(80, Mana.CurrentMana);
         Mana.UpgradeMaxMana(15);
         Mana.UpgradeMaxMana(15);
@@ -380,6 +387,8 @@ public class PlayerTests : Play
         Ab.AddXp(1050);
         Assert.Equal(3, Ab.playerLevel);
         Assert.Equal(1, Ab.currentExperience);
+        for (int i = 0; i < 100; i++) Ab.AddXp(1000000);
+        Assert.Equal(100, Ab.playerLevel);
     }
 
     [Fact]
