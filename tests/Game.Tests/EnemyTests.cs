@@ -62,7 +62,6 @@ public class EnemyTests : Play
         Assert.True(Alive("Insect").GetComponent<Rigidbody2D>().velocity.x > 0);
         Until(() => !Is("Insect", "isStun"));
         Assert.True(Is("Insect", "playerDetected") || Is("Insect", "lookForPlayer"));
-        Vector3 at = Alive("Insect").position;
         insect.lootItemList = new[] { insect.lootItemList[0], C<Wizard>("Wizard").lootItemList[0] };
         Hit("Insect");
         Assert.Contains("Insect: dead", Commands.Render());
