@@ -236,23 +236,23 @@ public class Inventor : Singleton<Inventor>
 
     }
 
-    public void MoveItem(int initialInitial, int finalIndex)
+    public void MoveItem(int initialIndex, int finalIndex)
     {
         // A move happens only from a filled slot into an empty one, so swaps and merges are
         // refused. Both indexes must lie within the array.
-        if (inventoryItemsArray[initialInitial] == null || inventoryItemsArray[finalIndex] != null)
+        if (inventoryItemsArray[initialIndex] == null || inventoryItemsArray[finalIndex] != null)
         {
             return;
         }
 
-        InventoryItems items = inventoryItemsArray[initialInitial].Copy();
+        InventoryItems items = inventoryItemsArray[initialIndex].Copy();
 
         inventoryItemsArray[finalIndex] = items;
         // The destination is filled and drawn before the source is cleared and drawn empty.
         InventoryUI.Instance.DrawItemIventory(items, items.quantity, finalIndex);
 
-        inventoryItemsArray[initialInitial] = null;
-        InventoryUI.Instance.DrawItemIventory(null, 0, initialInitial);
+        inventoryItemsArray[initialIndex] = null;
+        InventoryUI.Instance.DrawItemIventory(null, 0, initialIndex);
 
     }
 

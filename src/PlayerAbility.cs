@@ -12,7 +12,7 @@ public class PlayerAbility : Singleton<PlayerAbility> {
 
     public float damageAmountAbility = 1f;
     private float maxDamageAmountAbility = 10f;
-    private float amountDamountAbility = .1f;
+    private float amountDamageAbility = .1f;
 
     public int amountJump = 1;
     private int maxAmountJump = 3;
@@ -169,7 +169,7 @@ public class PlayerAbility : Singleton<PlayerAbility> {
 
                     
                 }
-                DamageAbility += amountDamountAbility;
+                DamageAbility += amountDamageAbility;
 
              
 

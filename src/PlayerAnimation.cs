@@ -10,8 +10,8 @@ public class PlayerAnimation : MonoBehaviour {
     public void Run(bool isRunning) {
         animator.SetBool("isRunning", isRunning);
     }
-    public void RunFloat(float isRunning) {
-        animator.SetFloat("xVelocity", isRunning);
+    public void RunFloat(float xVelocity) {
+        animator.SetFloat("xVelocity", xVelocity);
     }
     public void Ground(bool isGrounded) {
         animator.SetBool("isGrounded", isGrounded);
