@@ -25,7 +25,7 @@ public class BoxController : MonoBehaviour
     {
         if (isBeingPush == false)
         {
-            transform.position = (new Vector3(xPosition, transform.position.y));
+            transform.position = new Vector3(xPosition, transform.position.y);
             return;
         }
 

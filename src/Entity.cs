@@ -223,17 +223,16 @@ public class Entity : MonoBehaviour
     private void DropItem()
     {
         randomNum = Random.Range(0, lootItemList.Length);
-        int newRdm = randomNum;
 
         if(lootItemList.Length != 0)
         {
             for (int i = 0; i < lootItemList.Length; i++)
             {
-                Instantiate(lootItemList[i], (Vector2)AliveGO.transform.position - Vector2.zero, Quaternion.identity);
+                Instantiate(lootItemList[i], (Vector2)AliveGO.transform.position, Quaternion.identity);
             }
         }
 
-        Debug.Log(newRdm);
+        Debug.Log(randomNum);
     }
     public virtual void OnDrawGizmos()
     {

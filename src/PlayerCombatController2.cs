@@ -60,7 +60,7 @@ public class PlayerCombatController2 : MonoBehaviour {
     }
 
     public void HandleAttack() {
-        if ((canAttack && Singleton<PlayerControllerImprovement>.Instance.IsGrounded) || (canAttack && !Singleton<PlayerControllerImprovement>.Instance.IsGrounded)) {
+        if (canAttack) {
             canAttack = false;
             playerAnimation.AttackTrigger();
         }
@@ -68,7 +68,7 @@ public class PlayerCombatController2 : MonoBehaviour {
 
     
     public void HandleDashAttack() {
-        if ((canDashAttack && Singleton<PlayerControllerImprovement>.Instance.IsGrounded)) {
+        if (canDashAttack && Singleton<PlayerControllerImprovement>.Instance.IsGrounded) {
             canDashAttack = false;
             playerAnimation.DashAttackTrigger();
         }

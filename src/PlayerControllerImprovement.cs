@@ -205,7 +205,7 @@ public class PlayerControllerImprovement : Singleton<PlayerControllerImprovement
             }
 
 
-            if (Input.GetKeyDown(KeyCode.F) && canDash && rb.velocity.x == 0 || Input.GetKeyDown(KeyCode.F) && canDash && rb.velocity.x != 0)
+            if (Input.GetKeyDown(KeyCode.F) && canDash)
             {
                 if (dashCoroutine != null)
                 {
